@@ -102,6 +102,14 @@ namespace UnityEngine
             scenes[scene]();
             foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().ToArray())
             {
+                Wake(behaviour);
+            }
+        }
+
+        static void Wake(MonoBehaviour behaviour)
+        {
+            if (!behaviour.awoken)
+            {
                 behaviour.awoken = true;
                 Call(behaviour, "Awake");
             }
@@ -118,11 +126,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (!behaviour.awoken)
-                {
-                    behaviour.awoken = true;
-                    Call(behaviour, "Awake");
-                }
+                Wake(behaviour);
                 if (!behaviour.started)
                 {
                     behaviour.started = true;
@@ -220,7 +224,7 @@ namespace UnityEngine
         {
             try
             {
-                if (routine.body == null || !routine.body.MoveNext())
+                if (!routine.body.MoveNext())
                 {
                     routine.stopped = true;
                     return;
