@@ -35,8 +35,8 @@ public class CylinderTouchScript : MonoBehaviour
     }
 
     /// <summary>
-    /// This runs on every physics step while the bus is inside. Each step that also reads zero
-    /// speed adds another 30 cash.
+    /// This runs on every physics step while the bus is inside. The first step that reads zero
+    /// speed adds 30 cash and hides the drop-off cylinder, so each delivery pays once.
     /// </summary>
     void OnTriggerStay(Collider other)
     {
@@ -45,7 +45,7 @@ public class CylinderTouchScript : MonoBehaviour
         if(other.tag == "Player" && myRCC_UIDashboardDisplay.KMHLabel.text == "0\nKMH")
         {
             myPassengerCylinder.SetActive(true);
-            myCylinderController.CylinderCheck(GameController.turnPointController);
+            myCylinderController.CylinderCheck(true);
 
             myEmptyPanal.SetActive(false);
             GameController.cashInfo += 30;

@@ -26,9 +26,11 @@ public class DistanceCalculator : MonoBehaviour
         x2 = myBus.transform.position.x;
         z2 = myBus.transform.position.z;
 
-        // Adds the rounded XZ offset from the last sample on every physics step, while x1/z1
-        // refresh every 0.1 s. An offset of 3.4 adds 3 per step, and one under 0.5 adds 0.
-        distanceCovered  += Mathf.Round( Mathf.Sqrt( Mathf.Pow((x2 - x1), 2) +  Mathf.Pow((z2 - z1),2)    ) );
+        // Adds the XZ offset from the last sample on every physics step, and this step's position
+        // becomes the next sample.
+        distanceCovered  += Mathf.Sqrt( Mathf.Pow((x2 - x1), 2) +  Mathf.Pow((z2 - z1),2)    );
+        x1 = x2;
+        z1 = z2;
     }
 
     IEnumerator busCoroutine()

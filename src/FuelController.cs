@@ -41,12 +41,12 @@ public class FuelController : MonoBehaviour
         for (int a = 0; a < myDistanceCalculator.Length; a++)
             {
 
-                // Fires when the distance reaches 1 past a multiple of 10. Adding 1 moves it off
-                // that value, so it fires once per 10 units.
-                if (myDistanceCalculator[a].distanceCovered % 10 == 1 && myDistanceCalculator[a].distanceCovered != 0)
+                // Fires once the distance reaches 10, however far the last step went. Taking 10 off
+                // leaves the rest toward the next 10 units.
+                if (myDistanceCalculator[a].distanceCovered >= 10)
                 {
                     runOnce = true;
-                    myDistanceCalculator[a].distanceCovered += 1;
+                    myDistanceCalculator[a].distanceCovered -= 10;
                     if (runOnce)
                     {
                         FuelConsumed();
@@ -60,12 +60,12 @@ public class FuelController : MonoBehaviour
     void FuelConsumed()
     {
 
-        // Fuel drops 0.001 once per slider, so two sliders take 0.002 per trigger.
+        // Fuel drops 0.001 once per trigger, however many sliders show it.
+        GameController.fuelInfo -= 0.001f;
         for (int i = 0; i < fuelSlider.Length; i++)
         {
             
             fuelSlider[i].GetComponent<Slider>().value = GameController.fuelInfo;
-            GameController.fuelInfo -= 0.001f;
             runOnce = false;        // So that consumhealth excecutes only one time.  
         }
 

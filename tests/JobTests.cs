@@ -60,6 +60,10 @@ public class JobTests
         Assert.True(Scenes.pickupCylinder.activeSelf);
         Assert.False(Scenes.emptyPanal.activeInHierarchy);
         Assert.True(Scenes.panals[3].activeInHierarchy);
+        Commands.Tap("MissionCompletePanalDisable");
+        Commands.Wait(1);
+        Assert.Equal(30, GameController.cashInfo);
+        Assert.False(Scenes.panals[3].activeInHierarchy);
     }
 
     [Fact]
@@ -100,8 +104,8 @@ public class JobTests
     {
         Play.Launch();
         Assert.Equal(1f, GameController.fuelInfo);
-        Commands.Drive(-30, 0);
-        Assert.InRange(GameController.fuelInfo, 0.9f, 0.99f);
+        Commands.Drive(-35, 0);
+        Assert.Equal(0.997f, GameController.fuelInfo, 4);
         Assert.Equal(GameController.fuelInfo, Scenes.fuelSliders[1].value);
         GameController.fuelInfo = 0.001f;
         Commands.Drive(0, 0);
